@@ -323,9 +323,9 @@ public class move : MonoBehaviour {
 			}
 			
 		}
-		else
+		else if(!(menu == false && Input.GetKey(KeyCode.LeftArrow)))
 		{
-			// Rotation is unlocked on every step the mouse is not held.
+			// Rotation is unlocked on every step that neither the mouse nor the left arrow is held.
 			this.rigidbody2D.fixedAngle = false;
 		}
 		// Death: the ball collider and sprite are removed, the hamster is made heavy and damped

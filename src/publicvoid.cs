@@ -50,7 +50,7 @@ public class publicvoid : MonoBehaviour {
 						if (count >1) move.labels_loc[count].text = move.labels_loc[count].text.Insert(move.labels_loc[count].text.Length -1, ".");
 						count++;
 					}
-					i = 0;
+					i = move.results_best[0];
 					pause = true;
 				
 				}
