@@ -110,8 +110,7 @@ public class jobs
 	[Fact]
 	public void death_counts_the_results_up_and_saves_the_bests()
 	{
-		string crash = ";vel 20 0;wait 0.1;vel -20 0;wait 0.1;vel 0 0;wait 0.1;";
-		engine game = start("wait 2;" + playgame + ";hit level/bonus" + crash + die, bests: "0*0*0*0*0*0*0*0*9000*");
+		engine game = start("wait 2;" + playgame + ";hit level/bonus;" + crash + ";" + die, bests: "0*0*0*0*0*0*0*0*9000*");
 		Assert.Equal(1, get<UIPlaySound>("UI Root/const/Label").played);
 		Assert.Null(get<SpriteRenderer>("/sprite").sprite);
 		Assert.Equal(500, get<Rigidbody2D>("/sprite/humster").mass);
@@ -189,8 +188,7 @@ public class jobs
 	public void the_switches_gate_the_sounds_and_are_kept()
 	{
 		string file = Path.GetTempFileName();
-		string crash = ";vel 20 0;wait 0.1;vel -20 0;wait 0.1;vel 0 0;wait 0.1;";
-		engine game = start("click UI Root/menu_grid/music/music;click UI Root/menu_grid/sound/sound;" + playgame + crash + die, file: file);
+		engine game = start("click UI Root/menu_grid/music/music;click UI Root/menu_grid/sound/sound;" + playgame + ";" + crash + ";" + die, file: file);
 		Assert.True(get<AudioSource>("UI Root/menu_grid/music/music").mute);
 		Assert.Equal(0, get<UIPlaySound>("UI Root/const/Label/height").played);
 		Assert.Equal(0, get<UIPlaySound>("UI Root/const/Label").played);

@@ -10,6 +10,8 @@ using Xunit;
 public static class play
 {
 	public const string playgame = "click UI Root/menu_grid/playgame";
+	// A turn that costs 16 marks of health, then the ball at rest.
+	public const string crash = "vel 20 0;wait 0.1;vel -20 0;wait 0.1;vel 0 0;wait 0.1";
 	public const string die = "vel 100 0;wait 0.1;vel -100 0;wait 0.1";
 
 	public static engine start(string commands, int width = 1024, int height = 768, string bests = null, string file = null)

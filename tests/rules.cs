@@ -34,8 +34,7 @@ public class rules
 	[Fact]
 	public void a_click_skips_the_count_up()
 	{
-		string crash = ";vel 20 0;wait 0.1;vel -20 0;wait 0.1;vel 0 0;wait 0.1;";
-		engine game = start(playgame + ";hit level/bonus;wait 0.02;hit level/bonus" + crash + die + ";click UI Root/g_over", bests: "5*0*0*0*0*0*0*0*0*");
+		engine game = start(playgame + ";hit level/bonus;wait 0.02;hit level/bonus;" + crash + ";" + die + ";click UI Root/g_over", bests: "5*0*0*0*0*0*0*0*0*");
 		Assert.Equal("416.0", text("UI Root/g_over_grid/Grid/damage_sum/damage_sum_var"));
 		game.run("click UI Root/g_over");
 		Assert.Equal("416.0", text("UI Root/g_over_grid/Grid/damage_sum/damage_sum_best"));
