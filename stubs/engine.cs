@@ -193,15 +193,19 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		public static string file = "PlayerPrefs.txt";
+		static string loaded;
+		static Dictionary<string, string> all;
 
+		// Read once a file; written again only when a value changes.
 		static Dictionary<string, string> read()
 		{
-			return File.Exists(file) ? File.ReadAllLines(file).Select(l => l.Split('=', 2)).ToDictionary(p => p[0], p => p[1]) : new Dictionary<string, string>();
+			if (loaded != file) all = File.Exists(loaded = file) ? File.ReadAllLines(file).Select(l => l.Split('=', 2)).ToDictionary(p => p[0], p => p[1]) : new Dictionary<string, string>();
+			return all;
 		}
 
 		static void write(string key, string value)
 		{
-			Dictionary<string, string> all = read();
+			if (read().TryGetValue(key, out string old) && old == value) return;
 			all[key] = value;
 			File.WriteAllLines(file, all.Select(p => p.Key + "=" + p.Value));
 		}
