@@ -4,11 +4,11 @@ public class flying : MonoBehaviour {
 	public Sprite sprite1;
 	public Sprite sprite2;
 	private float dt = 0.1f;
-	private float T = Time.time;
+	private float T;
 	private bool pos;
 	// Use this for initialization
 	void Start () {
-	
+		T = Time.time;
 	}
 	
 	void FixedUpdate () {

@@ -81,11 +81,11 @@ public class publicvoid : MonoBehaviour {
 			if (move.results_loc[count] - i  > 0)
 			{
 				int n = 1;
-				// Step n is the largest power of ten not above result+1-i, capped at a million.
+				// Step n is the largest power of ten not above result-i, capped at a million.
 				// 345 from 0 goes 100, 200, 300, 310..340, 341..345.
 				while (n < 1000000)
 				{
-					if ((move.results_loc[count] +1 - i)/ (n * 10) < 1) break;
+					if ((move.results_loc[count] - i)/ (n * 10) < 1) break;
 					n *= 10;
 				}
 				i = i + n;
@@ -107,7 +107,7 @@ public class publicvoid : MonoBehaviour {
 				int n = 1;
 				while (n < 1000000)
 				{
-					if ((move.results_loc[count-9]+1 - i)/ (n * 10) < 1) break;
+					if ((move.results_loc[count-9] - i)/ (n * 10) < 1) break;
 					n *= 10;
 			}
 				i = i + n;

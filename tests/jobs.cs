@@ -110,7 +110,7 @@ public class jobs
 	[Fact]
 	public void death_counts_the_results_up_and_saves_the_bests()
 	{
-		engine game = start("wait 2;" + playgame + ";hit level/bonus;" + crash + ";" + die, bests: "0*0*0*0*0*0*0*0*9000*");
+		engine game = start("wait 2;" + playgame + ";hit level/bonus;wait 0.5;" + crash + ";" + die, bests: "0*0*0*0*0*0*0*0*9000*");
 		Assert.Equal(1, get<UIPlaySound>("UI Root/const/Label").played);
 		Assert.Null(get<SpriteRenderer>("/sprite").sprite);
 		Assert.Equal(500, get<Rigidbody2D>("/sprite/humster").mass);
@@ -119,13 +119,15 @@ public class jobs
 		game.run("wait 3");
 		Assert.Equal(0, at("UI Root/g_over_grid").y);
 		Assert.Equal("1", text("UI Root/g_over_grid/Grid/nuts/nuts_var"));
-		Assert.Equal("0.4", text("UI Root/g_over_grid/Grid/time/time_var"));
+		// A result of 9 tenths counts up to 0.9, not past it, in the results and in the beaten best.
+		Assert.Equal("0.9", text("UI Root/g_over_grid/Grid/time/time_var"));
+		Assert.Equal("0.9", text("UI Root/g_over_grid/Grid/time/time_best"));
 		Assert.Equal("400.0", text("UI Root/g_over_grid/Grid/damage_max/damage_max_var"));
 		Assert.Equal("416.0", text("UI Root/g_over_grid/Grid/damage_sum/damage_sum_var"));
 		Assert.Equal(Color.yellow, get<UILabel>("UI Root/g_over_grid/Grid/nuts/nuts_best").color);
 		Assert.Equal("900.0", text("UI Root/g_over_grid/Grid/damage_sum/damage_sum_best"));
 		Assert.True(get<BoxCollider>("UI Root/g_over_grid/tryagain").enabled);
-		Assert.Equal("1*0*4*", PlayerPrefs.GetString("myA").Substring(0, 6));
+		Assert.Equal("1*0*9*", PlayerPrefs.GetString("myA").Substring(0, 6));
 		Assert.EndsWith("*4000*9000*", PlayerPrefs.GetString("myA"));
 	}
 
