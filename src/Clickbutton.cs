@@ -42,7 +42,7 @@ public class Clickbutton : MonoBehaviour {
 		GameObject.Find("UI Root/pause/Label").GetComponent<UILabel>().text = words.pause;
 		GameObject.Find("UI Root/pause/menu1/Label").GetComponent<UILabel>().text = words.exit;
 		
-		GameObject.Find("UI Root/const/Label/h").GetComponent<UILabel>().text = words.height2;
+		GameObject.Find("UI Root/const/Label/h").GetComponent<UILabel>().text = words.height;
 		GameObject.Find("UI Root/const/Label/dist").GetComponent<UILabel>().text = words.distance;
 		GameObject.Find("UI Root/const/Label/game_pause/Label").GetComponent<UILabel>().text = words.pause;
 		GameObject.Find("UI Root/g_over").GetComponent<UILabel>().text = words.gover;
@@ -50,7 +50,7 @@ public class Clickbutton : MonoBehaviour {
 		GameObject.Find("UI Root/g_over_grid/tryagain/Label").GetComponent<UILabel>().text = words.tryagain;
 
 		GameObject.Find("UI Root/records/tomenu/Label").GetComponent<UILabel>().text = words.exit;
-		GameObject.Find("UI Root/records/clearrecords/Label").GetComponent<UILabel>().text = words.сrecords;
+		GameObject.Find("UI Root/records/clearrecords/Label").GetComponent<UILabel>().text = words.clearRecords;
 	}
 
 	void OnClick () {

@@ -422,13 +422,13 @@ public class move : MonoBehaviour {
 		// Average speed is distance per second: distance 120 over 600 tenths gives 2.
 		results_loc[5] = results_loc[3]*10/results_loc[2];
 		
-		labels_name[2].text = words.height;
+		labels_name[2].text = words.maxHeight;
 		labels_name[3].text = words.averageSpeed;
 		labels_name[5].text = words.maxDamage;
 		labels_name[6].text = words.sumDamage;
 		labels_name[1].text = words.distance;
-		labels_name[4].text = words.speed;
-		labels_name[0].text = words.tTime;
+		labels_name[4].text = words.maxSpeed;
+		labels_name[0].text = words.time;
 
 		for (int i = 0; i < 9; i++)
 		{

@@ -55,13 +55,13 @@ public class records : MonoBehaviour {
 		if (s == "start"){
 			// Header indices follow Start: 0 time, 1 distance, 2 altitude, 3 average speed, 4 max
 			// speed, 5 max damage, 6 damage sum.
-			labels_best_2[2].text = words.height;
+			labels_best_2[2].text = words.maxHeight;
 			labels_best_2[3].text = words.averageSpeed;
 			labels_best_2[5].text = words.maxDamage;
 			labels_best_2[6].text = words.sumDamage;
 			labels_best_2[1].text = words.distance;
-			labels_best_2[4].text = words.speed;
-			labels_best_2[0].text = words.tTime;
+			labels_best_2[4].text = words.maxSpeed;
+			labels_best_2[0].text = words.time;
 			s = string.Empty;
 			for (int i = 0; i < 9; i ++)
 			{

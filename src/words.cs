@@ -5,21 +5,17 @@ using UnityEngine;
 /// </summary>
 public class words {
 
-	public static string height = "最大高度";
-	public static string height2 = "高度";
+	public static string maxHeight = "最大高度";
+	public static string height = "高度";
 	public static string distance = "距离";
-	public static string speed = "最大速度";
+	public static string maxSpeed = "最大速度";
 	public static string averageSpeed = "平均速度";
 	public static string sumDamage = "总和损伤";
 	public static string maxDamage = "最大损伤";
-	public static string tTime = "时间";
+	public static string time = "时间";
 	public static string gameover= "游戏结束";
 	public static string records = "记录";
-	/// <summary>
-	/// The first letter of this name is Cyrillic, so a reference typed with a Latin c will not
-	/// match.
-	/// </summary>
-	public static string сrecords = "消除记录";
+	public static string clearRecords = "消除记录";
 	public static string music = "音乐";
 	public static string sound = "声音";
 	public static string opt = "选项";
