@@ -9,7 +9,7 @@ public class records : MonoBehaviour {
 	/// <summary>
 	/// Holds seven row headers only. Nuts and balls get no header text here.
 	/// </summary>
-	public static UILabel[] labels_best_2 = new UILabel[7];
+	public static UILabel[] labels_name = new UILabel[7];
 	/// <summary>
 	/// One-shot flag. Setting it to "start" makes the next Update redraw headers and bests, and
 	/// then it is cleared.
@@ -28,13 +28,13 @@ public class records : MonoBehaviour {
 	labels_best[7] = GameObject.Find("UI Root/records/records_grid/damage_max/damage_max_best").GetComponent<UILabel>();
 	labels_best[8] = GameObject.Find("UI Root/records/records_grid/damage_sum/damage_sum_best").GetComponent<UILabel>();
 
-	labels_best_2[0] = GameObject.Find("UI Root/records/records_grid/time").GetComponent<UILabel>();
-	labels_best_2[1] = GameObject.Find("UI Root/records/records_grid/distance").GetComponent<UILabel>();
-	labels_best_2[2] = GameObject.Find("UI Root/records/records_grid/altitude").GetComponent<UILabel>();
-	labels_best_2[3] = GameObject.Find("UI Root/records/records_grid/average_speed").GetComponent<UILabel>();
-	labels_best_2[4] = GameObject.Find("UI Root/records/records_grid/speed_max").GetComponent<UILabel>();
-	labels_best_2[5] = GameObject.Find("UI Root/records/records_grid/damage_max").GetComponent<UILabel>();
-	labels_best_2[6] = GameObject.Find("UI Root/records/records_grid/damage_sum").GetComponent<UILabel>();
+	labels_name[0] = GameObject.Find("UI Root/records/records_grid/time").GetComponent<UILabel>();
+	labels_name[1] = GameObject.Find("UI Root/records/records_grid/distance").GetComponent<UILabel>();
+	labels_name[2] = GameObject.Find("UI Root/records/records_grid/altitude").GetComponent<UILabel>();
+	labels_name[3] = GameObject.Find("UI Root/records/records_grid/average_speed").GetComponent<UILabel>();
+	labels_name[4] = GameObject.Find("UI Root/records/records_grid/speed_max").GetComponent<UILabel>();
+	labels_name[5] = GameObject.Find("UI Root/records/records_grid/damage_max").GetComponent<UILabel>();
+	labels_name[6] = GameObject.Find("UI Root/records/records_grid/damage_sum").GetComponent<UILabel>();
 	 
 
 	}
@@ -55,13 +55,13 @@ public class records : MonoBehaviour {
 		if (s == "start"){
 			// Header indices follow Start: 0 time, 1 distance, 2 altitude, 3 average speed, 4 max
 			// speed, 5 max damage, 6 damage sum.
-			labels_best_2[2].text = words.maxHeight;
-			labels_best_2[3].text = words.averageSpeed;
-			labels_best_2[5].text = words.maxDamage;
-			labels_best_2[6].text = words.sumDamage;
-			labels_best_2[1].text = words.distance;
-			labels_best_2[4].text = words.maxSpeed;
-			labels_best_2[0].text = words.time;
+			labels_name[2].text = words.maxHeight;
+			labels_name[3].text = words.averageSpeed;
+			labels_name[5].text = words.maxDamage;
+			labels_name[6].text = words.sumDamage;
+			labels_name[1].text = words.distance;
+			labels_name[4].text = words.maxSpeed;
+			labels_name[0].text = words.time;
 			s = string.Empty;
 			for (int i = 0; i < 9; i ++)
 			{
