@@ -62,7 +62,7 @@ public class Clickbutton : MonoBehaviour {
 			grid_3.transform.localPosition = new Vector3(1000, 0, 0);
 			LeanTween.moveLocalX(grid_3, 0, 1.5f);
 			LeanTween.moveLocalX(grid_2, -1000, 1.5f);
-			records.s = "start";
+			records.redraw = "start";
 			hamster.transform.localPosition = new Vector3(530, -160, 0);
 			hamster.transform.localScale = new Vector3(1, -1, 1);
 			runhamst.X = 600;

@@ -14,7 +14,7 @@ public class records : MonoBehaviour {
 	/// One-shot flag. Setting it to "start" makes the next Update redraw headers and bests, and
 	/// then it is cleared.
 	/// </summary>
-	public static string s ;
+	public static string redraw;
 
 	// Use this for initialization
 	void Start () {
@@ -39,7 +39,7 @@ public class records : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Zeroes all nine bests and saves them. The panel redraws on the next Update through s.
+	/// Zeroes all nine bests and saves them. The panel redraws on the next Update through redraw.
 	/// </summary>
 	void OnClick()
 	{
@@ -47,12 +47,12 @@ public class records : MonoBehaviour {
 		{
 			move.results_best[i] = 0;
 		}
-		s = "start";
+		redraw = "start";
 		Save_hamster.Save ();
 	}
 	// Update is called once per frame
 	void Update () {
-		if (s == "start"){
+		if (redraw == "start"){
 			// Header indices follow Start: 0 time, 1 distance, 2 altitude, 3 average speed, 4 max
 			// speed, 5 max damage, 6 damage sum.
 			labels_name[2].text = words.maxHeight;
@@ -62,7 +62,7 @@ public class records : MonoBehaviour {
 			labels_name[1].text = words.distance;
 			labels_name[4].text = words.maxSpeed;
 			labels_name[0].text = words.time;
-			s = string.Empty;
+			redraw = string.Empty;
 			for (int i = 0; i < 9; i ++)
 			{
 				// Indices 2-8 are tenths: 7 shows as 0.7 and 45 as 4.5.
