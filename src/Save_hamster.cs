@@ -1,19 +1,15 @@
 using UnityEngine;
 
 public class Save_hamster : MonoBehaviour {
-	public static int[] A;
-	
 	/// <summary>
 	/// Writes the bests as values each followed by '*'. For example, {3,0,125} gives "3*0*125*".
 	/// </summary>
 	public static void Save()
 	{
-		// A refers to the same array as move.results_best, not a copy.
-		A = move.results_best;
 		string s = string.Empty;
-		for(int i=0; i<A.Length; ++i)
+		for(int i=0; i<move.results_best.Length; ++i)
 		{
-			s += A[i] + "*"; // добавим в строку
+			s += move.results_best[i] + "*"; // добавим в строку
 		}
 		PlayerPrefs.SetString("myA", s);
 	}
