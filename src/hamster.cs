@@ -6,7 +6,7 @@ public class hamster : MonoBehaviour {
 	public Sprite humster2;
 	public GameObject ball;
 	public GameObject humster3;
-	private float G;
+	private float tilt;
 	private float dt = 0.1f;
 	private float T = 1;
 	private bool pos;
@@ -24,9 +24,9 @@ public class hamster : MonoBehaviour {
 	void FixedUpdate () {
 		// rotation.z is the quaternion component, not degrees, so the correcting spin grows with
 		// tilt; once the ball spins faster than 1500 the hamster just runs at a fixed 1200.
-		G = humster3.transform.rotation.z;
+		tilt = humster3.transform.rotation.z;
 		if(Mathf.Abs(ball.rigidbody2D.angularVelocity) < 1500)
-		humster3.rigidbody2D.angularVelocity = G*2500;
+		humster3.rigidbody2D.angularVelocity = tilt*2500;
 		else
 		humster3.rigidbody2D.angularVelocity = 1200;
 		deltavelocity = ball.rigidbody2D.angularVelocity - humster3.rigidbody2D.angularVelocity;
