@@ -21,7 +21,7 @@ public class masshtab1 : MonoBehaviour {
 
 			// The background and the HUD label's height are scaled by the same factor so they
 			// still fill the view.
-			back.transform.localScale = new Vector3(k*x/y*1.0f, k*x/y*1.0f, 1.0f);
+			back.transform.localScale = new Vector3(k*x/y, k*x/y, 1.0f);
 			GameObject.Find("const/Label").transform.localPosition = new Vector3(GameObject.Find("const/Label").transform.localPosition.x, GameObject.Find("const/Label").transform.localPosition.y*(x/y), 0);
 		}
 		else
