@@ -44,8 +44,8 @@ public class bonus_script : MonoBehaviour {
 			GameObject.Find("sprite").GetComponent<CircleCollider2D>().sharedMaterial = ball;
 			Destroy(this.gameObject);
 			GameObject.Find("sprite").GetComponent<SpriteRenderer>().color = green;
-			// TT stamps the pickup time; move.Update ends the shield six seconds later.
-			move.TT = Time.time;
+			// ballTime stamps the pickup time; move.Update ends the shield six seconds later.
+			move.ballTime = Time.time;
 			isball = true;
 			move.results_loc[1] ++;
 			go_ball.animation.Play("ballOpen");

@@ -12,7 +12,7 @@ public class move : MonoBehaviour {
 	private float scale1;
 	private static float DeltaAngle = 0;
 	private static float T = 0;
-	public static float TT = 1000;
+	public static float ballTime = 1000;
 	private float dt = 0.1f;
 	
 	public static float localTime = 0;
@@ -151,7 +151,7 @@ public class move : MonoBehaviour {
 				if (!pause)
 				{
 					Time.timeScale = 0;
-					GameObject.Find("UI Root/pause").transform.localPosition = Vector3.zero;;
+					GameObject.Find("UI Root/pause").transform.localPosition = Vector3.zero;
 					pause = true;
 				}
 				else
@@ -165,7 +165,7 @@ public class move : MonoBehaviour {
 		
 		// The shield lasts six seconds after pickup, then the colour and physics material are
 		// restored.
-		if(bonus_script.isball && Time.time > TT + 6)
+		if(bonus_script.isball && Time.time > ballTime + 6)
 		{
 
 			bonus_script.isball = false;
