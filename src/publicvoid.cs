@@ -7,12 +7,12 @@ using UnityEngine;
 public class publicvoid : MonoBehaviour {
 	public static int i;
 	static int count = -1;
-	bool pause = true;
+	bool counting = true;
 	// Use this for initialization
 	void Start () {
 		count = -1;
 		i = 0;
-		pause = true;
+		counting = true;
 	}
 	
 	/// <summary>
@@ -24,7 +24,7 @@ public class publicvoid : MonoBehaviour {
 		GameObject.Find("g_over_grid/menu").GetComponent<BoxCollider>().enabled = false;
 		GameObject.Find("g_over_grid/tryagain").GetComponent<BoxCollider>().enabled = false;
 
-		pause = true;
+		counting = true;
 		Debug.Log(Time.timeScale);
 
 		count = 0;
@@ -37,7 +37,7 @@ public class publicvoid : MonoBehaviour {
 		 if (move.menu == true)
 		{
 			if (Input.GetMouseButtonDown(0)) {
-				pause = false;
+				counting = false;
 				// A click writes every remaining value of the current phase at once instead of
 				// counting.
 				if(count >= 0 && count <9)
@@ -51,7 +51,7 @@ public class publicvoid : MonoBehaviour {
 						count++;
 					}
 					i = move.results_best[0];
-					pause = true;
+					counting = true;
 				
 				}
 				else if (count >=9 && count <18)
@@ -69,14 +69,14 @@ public class publicvoid : MonoBehaviour {
 							}
 							count++;
 						}
-						pause = true;
+						counting = true;
 				 }
 			}
 		}
 	}
 	void FixedUpdate()
 	{
-		if (count >= 0 && count <9 && pause)
+		if (count >= 0 && count <9 && counting)
 		{
 			if (move.results_loc[count] - i  > 0)
 			{
@@ -100,7 +100,7 @@ public class publicvoid : MonoBehaviour {
 				if (count == 9) i = move.results_best[0];
 			}
 		}
-		else if (count >=9 && count <18 && pause)
+		else if (count >=9 && count <18 && counting)
 		{
 			if (move.results_loc[count-9] - i  > 0)
 			{
