@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static play;
 
-// One test a job of the design's list, played through the scene and the loop as the program runs them.
+// One test for each job of the game, played through the scene and the loop as the program runs them.
 public class jobs
 {
 	[Fact]
